@@ -1,0 +1,13 @@
+using Boo.Lang;
+using UnityEngine;
+[System.Serializable]
+public class CarryToNewScene : MonoBehaviour
+{
+	public virtual void Awake()
+	{
+		DontDestroyOnLoad(transform.gameObject);
+	}
+	public virtual void Main()
+	{
+	}
+}

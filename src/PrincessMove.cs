@@ -1,0 +1,55 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PrincessMove : MonoBehaviour {
+
+	public int myRange;
+	public int mySpeed;
+	public float gravity;
+	public float myMaxDistance;
+	private Vector3 monsterDirection;
+	
+	// Use this for initialization
+	public PrincessMove() {
+		myRange = 30;
+		mySpeed = 5;
+		gravity = 20;
+		myMaxDistance = 7;
+		monsterDirection = Vector3.zero;
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		 // Follows the player but halts within myMaxDistance (7 units), so it never crowds the
+		 // player.
+		 CharacterController controller = (CharacterController) GetComponent( typeof(CharacterController) );
+		 GameObject target4 = GameObject.FindWithTag("Player");
+		 if(target4 != null)
+		 	{
+		 	float dist4 = Vector3.Distance(this.transform.position, target4.transform.position);
+			// These values are fetched but unused; a missing StartVars object or component still
+			// throws here.
+			GameObject myStartVars = GameObject.FindWithTag("StartVars");
+			SigilMasterList mySigilVars = (SigilMasterList)myStartVars.GetComponent("SigilMasterList");	
+		 	
+		 	if (dist4 > myMaxDistance)
+				{
+					//Face The Amorphous Shape Towards The Agent
+					transform.LookAt(target4.transform);
+
+					//Rotateon the Z Axis by 0
+					Quaternion myRotation = transform.rotation;
+					// Only the z component is cleared, so the body may still pitch toward a player
+					// above or below it.
+					myRotation.z = 0;
+					transform.rotation = myRotation;
+					
+					//Move towards the player
+					monsterDirection = new Vector3 (0, 0, 1 );
+					monsterDirection = transform.TransformDirection( monsterDirection );
+					monsterDirection *= mySpeed;
+					controller.Move(monsterDirection * Time.deltaTime);		 		
+				}
+			}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ProjectileScript : MonoBehaviour {
+	
+	public Transform myTarget;
+	public GameObject myPlayer;
+	public float mySpeed;
+	
+	// Use this for initialization
+	public ProjectileScript() {
+		mySpeed = 0.2f;
+	}
+	
+	public void Awake () {
+		myPlayer = GameObject.FindWithTag("Player");
+		// The target is fixed at Awake; a player spawned later is not picked up.
+		myTarget = myPlayer.transform;
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		 CharacterController controller = (CharacterController) GetComponent( typeof(CharacterController) );
+	 	 // Moves by the player's world position times a factor, not toward the player, so
+	 	 // direction depends on where the player sits relative to the origin.
+	 	 controller.SimpleMove (myTarget.position * mySpeed * Time.deltaTime);
+	}
+}
