@@ -16,7 +16,7 @@ public class PrayScript : MonoBehaviour {
 	public AudioClip myPrayEffect;
 	public int myRand;
 	public int myPrayerTimeOut;
-	public int myTimer;
+	public float myTimer;
 	
 	// Use this for initialization
 	public PrayScript() {
@@ -300,9 +300,8 @@ public class PrayScript : MonoBehaviour {
 		
 		if(myPrayerTimeOut == 1)
 		{
-			// The int cast drops the fraction each frame: at 60 fps 60 * deltaTime is about 1, but
-			// above 60 fps it truncates to 0 and the timer never advances.
-			myTimer = (int)(myTimer + 60 * Time.deltaTime);		
+			// The timer keeps its fraction, so it advances at any frame rate.
+			myTimer = myTimer + 60 * Time.deltaTime;		
 			// About 250 frames' worth at 60 fps, roughly four seconds.
 			if(myTimer >= 250)
 				{

@@ -21,8 +21,6 @@ public class ProjectileScript : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		 CharacterController controller = (CharacterController) GetComponent( typeof(CharacterController) );
-	 	 // Moves by the player's world position times a factor, not toward the player, so
-	 	 // direction depends on where the player sits relative to the origin.
-	 	 controller.SimpleMove (myTarget.position * mySpeed * Time.deltaTime);
+	 	 controller.SimpleMove ((myTarget.position - transform.position) * mySpeed * Time.deltaTime);
 	}
 }

@@ -58,9 +58,7 @@ public class RigidbodyMovement : MonoBehaviour {
  			if(myMoveDown == 1)
  			 	{
  			 	Vector3 deltaPosition = new Vector3(0, 0.001f * -1, 0);
- 			 	// The sum is multiplied by deltaTime rather than the offset alone, so the body is
- 			 	// moved to a position near the origin.
- 			 	rigidbody.MovePosition((rigidbody.position + deltaPosition) * Time.deltaTime);		
+ 			 	rigidbody.MovePosition(rigidbody.position + deltaPosition * Time.deltaTime);		
  			 	}
  			 	
  			if(myKinematic == 1)

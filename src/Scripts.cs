@@ -91,10 +91,9 @@ public class ChangeScene : MonoBehaviour {
 	}
 
 	public void OnTriggerEnter (Collider other){
-	    // This runs before the tag check, so a copy of myStatCache is made for every collider that
-	    // enters, not only the player.
-	    Instantiate(myStatCache, Vector3.zero, Quaternion.identity);	
 		if(other.gameObject.tag == "Player"){
+		    // Only the player leaves a snapshot of its stats for the next level.
+		    Instantiate(myStatCache, Vector3.zero, Quaternion.identity);	
 			// Only values 1 to 26 load a scene. Any other value just leaves the spawned copy.
 			if(myLocation == 1)
 				Application.LoadLevel("introplain");
@@ -284,7 +283,7 @@ public class ConversationScreen : MonoBehaviour {
 		}
 	}
 	GUI.EndGroup();
-	if(Input.GetMouseButtonDown(0)){
+	if(Input.GetMouseButtonDown(0) && myDialogTreeSwitch == 0){
     Time.timeScale = 1;
 	myDistanceSwitch = 0;
 	myGuiBar = (GUIScriptBase)myPlayer.GetComponent("GUIScriptBase");

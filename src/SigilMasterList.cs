@@ -168,9 +168,7 @@ public class SigilMasterList : MonoBehaviour
                     {
                         mySigilSlot8 = myDepressHighSigils[3];
                         mySigilSlot1 = myDepressHighSigils[1];
-                        // Takes from the low-depression array, so it also needs myDepressLowSigils
-                        // to hold at least three entries when this branch rolls.
-                        mySigilSlot3 = myDepressLowSigils[2];
+                        mySigilSlot3 = myDepressHighSigils[2];
                     }
                     if (myRandomNumber == 2)
                     {

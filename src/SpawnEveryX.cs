@@ -34,8 +34,8 @@ public class SpawnEveryX : MonoBehaviour
 					// myAutoRacer 0 skips routing. 1 gives a 7-point route and 2 gives an 8-point
 					// route. Any other nonzero value sets only myNextPoint.
 					if(myAutoRacer != 0) {
-					 	// This reads the Point2Point component from myEnemy.
-					 	Point2Point enemyMoveScript = (Point2Point)myEnemy.GetComponent("Point2Point");
+					 	// This reads the Point2Point component from the racer just spawned.
+					 	Point2Point enemyMoveScript = (Point2Point)myNewEnemy.GetComponent("Point2Point");
 					 	// The component is disabled while its route fields are rewritten and
 					 	// enabled again afterwards.
 					 	enemyMoveScript.enabled = false;

@@ -16,9 +16,9 @@ public class SuperdracPizza : MonoBehaviour {
 			//This is the link to the main superdrac, which will be responsible for setting this and that as active triggers.
 			myDracConvo = (Superdrac2)mySuperDrac.GetComponent("Superdrac2");
 			myDracDescription = (TalkboxReact)mySuperDrac.GetComponent("TalkboxReact");
-		// The first three deliveries (counter 0 to 2) ask for another pizza; the counter then
-		// reaches 1 to 3. Later touches use the elated text.
-		if (myDracConvo.myDracSwitch <= 2) {
+		// The first two deliveries (counter 0 and 1) ask for another pizza; the third, which takes
+		// the counter to 3, uses the elated text.
+		if (myDracConvo.myDracSwitch < 2) {
 		//This is where we're setting that switch to active.
 		audio.PlayOneShot(mySound);
 				myDracDescription.myTextDescription = "You must give him the pizza. He must have pizza. [T]";

@@ -36,10 +36,10 @@ public class TalkboxReact : MonoBehaviour
 				{
 					myRefNewSlot.myDescriptionSigils[0]=mySigil1;
 					myRefNewSlot.myDescriptionSigils[1]=mySigil2;
-					// Slots 2 and 5 are left untouched, keeping whatever an earlier zone put
-					// there.
+					myRefNewSlot.myDescriptionSigils[2]=mySigil3;
 					myRefNewSlot.myDescriptionSigils[3]=mySigil3;
 					myRefNewSlot.myDescriptionSigils[4]=mySigil4;
+					myRefNewSlot.myDescriptionSigils[5]=mySigil5;
 					myRefNewSlot.myDescriptionSigils[6]=mySigil5;
 					myRefNewSlot.myDescriptionSigils[7]=mySigil6;
 					// Raising myTestSwitch tells the master list that the description sigils

@@ -52,8 +52,6 @@ public class xPoliceManChallenge : MonoBehaviour
 
 	public void Update()
 	{
-		// Play is paused every frame while this component is enabled, whatever the distance.
-		Time.timeScale = 0f;
 		myPlayer = GameObject.FindWithTag("Player");
 		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
 		var obj = gameObject.GetComponent("CustomMouse");
