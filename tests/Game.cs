@@ -1,0 +1,91 @@
+using System;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test builds the small scene its job needs, the way a level would, and fails on any error
+// a script logged.
+public abstract class Game : IDisposable
+{
+	protected static readonly Texture2D Choice1 = Tex("Choice1"), Choice2 = Tex("Choice2");
+
+	protected Game() { Host.Reset(); }
+
+	public void Dispose() { Assert.Empty(Host.Errors); }
+
+	protected static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
+
+	protected static T Get<T>(GameObject o) where T : Component { return o.GetComponent<T>(); }
+
+	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
+
+	// A prefab tagged with its own name, so that its copies can be counted.
+	protected static GameObject Item(string name) { return Host.Prefab(Host.Make(name, name)); }
+
+	// The player's collider, which the host hands to the physics messages.
+	protected static Collider Body(GameObject o) { return o.GetComponent<Collider>() ?? o.AddComponent<CharacterController>(); }
+
+	protected static void Touch(GameObject trigger, GameObject other, string message = "OnTriggerEnter") { trigger.SendMessage(message, Body(other)); }
+
+	protected static GameObject Player(float x = 0, float z = 0)
+	{
+		GameObject p = Host.Make("Player", "Player", x, 0, z);
+		p.AddComponent<CharacterController>();
+		p.AddComponent<AudioSource>();
+		p.AddComponent<HitPoints>();
+		p.AddComponent<HungerScript>();
+		p.AddComponent<DepressionSystem>();
+		p.AddComponent<GUICounter>().myNewGuiStyle = new GUIStyle();
+		p.AddComponent<GUIScriptBase>();
+		PrayScript pray = p.AddComponent<PrayScript>();
+		pray.myPrayerTransform = p;
+		pray.myMeat = Item("Meat");
+		pray.myGoblet = Item("Goblet");
+		pray.myBull = Item("Bull");
+		pray.myPyramid = Item("Pyramid");
+		p.AddComponent<SleepScript>().enabled = false;
+		EatingScript eat = p.AddComponent<EatingScript>();
+		eat.enabled = false;
+		eat.myGuiStyle = new GUIStyle();
+		eat.myYeaButton = Tex("Yea");
+		eat.myNayButton = Tex("Nay");
+		p.AddComponent<SimpleWalk>();
+		return p;
+	}
+
+	protected static GameObject StartVars()
+	{
+		GameObject s = Host.Make("StartVars", "StartVars");
+		s.AddComponent<StartingVariableSet>();
+		s.AddComponent<SigilMasterList>().myBaseSigils = new[] { Tex("Base1"), Tex("Base2") };
+		return s;
+	}
+
+	// A conversation partner at distance z from the origin, with the fields its kind has.
+	protected static T Speaker<T>(float z = 5, int tree = 1) where T : MonoBehaviour, new()
+	{
+		GameObject o = Host.Make(typeof(T).Name, "Untagged", 0, 0, z);
+		o.AddComponent<CustomMouse>().cursorImage = Tex("Cursor");
+		T t = o.AddComponent<T>();
+		Set(t, "myDialogChoice1", Choice1);
+		Set(t, "myDialogChoice2", Choice2);
+		Set(t, "myDialogTreeSwitch", tree);
+		Set(t, "myText", "Question");
+		Set(t, "myResponse1", "Answer1");
+		Set(t, "myResponse2", "Answer2");
+		Set(t, "myNewStatus", Item("NewStatus"));
+		return t;
+	}
+
+	protected static void Set(object o, string field, object value)
+	{
+		FieldInfo f = o.GetType().GetField(field);
+		if (f != null)
+			f.SetValue(o, value);
+	}
+
+	protected static string Text(GameObject player) { return Get<GUIScriptBase>(player).myText; }
+}
