@@ -14,7 +14,7 @@ public abstract class Game : IDisposable
 
 	protected Game() { Host.Reset(); }
 
-	public void Dispose() { Assert.Empty(Host.Errors); }
+	public void Dispose() { Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors)); }
 
 	protected static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
 
