@@ -74,8 +74,18 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
-		public T AddComponent<T>() where T : Component, new() { return (T)Attach(new T()); }
-		public Component AddComponent(Type type) { return Attach((Component)Activator.CreateInstance(type)); }
+		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+		// As when a level is loaded, a script's public strings, arrays and styles are never null.
+		public Component AddComponent(Type type)
+		{
+			Component c = (Component)Activator.CreateInstance(type);
+			if (c is MonoBehaviour)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+					if (f.GetValue(c) == null && (f.FieldType == typeof(string) || f.FieldType.IsArray || f.FieldType == typeof(GUIStyle)))
+						f.SetValue(c, f.FieldType == typeof(string) ? "" : f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : (object)new GUIStyle());
+			return Attach(c);
+		}
 
 		public Component GetComponent(Type type) { return myComponents.Find(c => !c.myDestroyed && type.IsInstanceOfType(c)); }
 		public Component GetComponent(string type) { return myComponents.Find(c => !c.myDestroyed && c.GetType().Name == type); }
@@ -361,7 +371,7 @@ namespace UnityEngine
 		{
 			o.myDestroyed = true;
 			GameObject go = o as GameObject;
-			if (go != null)
+			if (!ReferenceEquals(go, null))
 			{
 				foreach (Component c in go.myComponents)
 					c.myDestroyed = true;

@@ -38,7 +38,7 @@ public abstract class Game : IDisposable
 		p.AddComponent<HitPoints>();
 		p.AddComponent<HungerScript>();
 		p.AddComponent<DepressionSystem>();
-		p.AddComponent<GUICounter>().myNewGuiStyle = new GUIStyle();
+		p.AddComponent<GUICounter>();
 		p.AddComponent<GUIScriptBase>();
 		PrayScript pray = p.AddComponent<PrayScript>();
 		pray.myPrayerTransform = p;
@@ -49,7 +49,6 @@ public abstract class Game : IDisposable
 		p.AddComponent<SleepScript>().enabled = false;
 		EatingScript eat = p.AddComponent<EatingScript>();
 		eat.enabled = false;
-		eat.myGuiStyle = new GUIStyle();
 		eat.myYeaButton = Tex("Yea");
 		eat.myNayButton = Tex("Nay");
 		p.AddComponent<SimpleWalk>();
