@@ -233,10 +233,10 @@ public class SceneTests : Game
 		Host.Step(1);
 		Assert.Equal(3, GameObject.FindWithTag("Toad").transform.position.z);
 		Assert.True(dendy == null);
-		Assert.DoesNotContain(Host.Labels(), l => l.StartsWith("Goblet Grotto"));
+		Assert.DoesNotContain(Host.Labels(), l => l.Contains("Thank You For Playing"));
 		Touch(credits, p);
 		Host.Step(1);
-		Assert.Contains(Host.Labels(), l => l.StartsWith("Goblet Grotto"));
+		Assert.Contains(Host.Labels(), l => l.Contains("Thank You For Playing"));
 		Host.Step(200);
 		Assert.Equal(0, GUI.color.a);
 
