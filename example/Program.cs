@@ -2,7 +2,6 @@
 // way a scene would, then steps frames with scripted input and prints what the screen shows and
 // the player's stats as they change.
 using System;
-using System.Collections.Generic;
 using StandIn;
 using UnityEngine;
 
@@ -11,40 +10,20 @@ static class Program
 	static GameObject myPlayer, myEnemy;
 	static string myLastScreen = "", myLastStats = "";
 
-	static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
-
 	static void Main()
 	{
 		Host.Reset();
 
-		myPlayer = Host.Make("Toad", "Player");
-		myPlayer.AddComponent<CharacterController>();
-		myPlayer.AddComponent<AudioSource>();
-		myPlayer.AddComponent<HitPoints>();
-		myPlayer.AddComponent<HungerScript>();
-		myPlayer.AddComponent<DepressionSystem>();
-		myPlayer.AddComponent<GUICounter>();
-		myPlayer.AddComponent<GUIScriptBase>();
-		PrayScript pray = myPlayer.AddComponent<PrayScript>();
-		pray.myPrayerTransform = myPlayer;
-		pray.myMeat = Host.Prefab(Host.Make("Meat"));
-		pray.myGoblet = Host.Prefab(Host.Make("Goblet"));
-		pray.myBull = Host.Prefab(Host.Make("Bull"));
-		pray.myPyramid = Host.Prefab(Host.Make("Pyramid"));
-		myPlayer.AddComponent<SleepScript>().enabled = false;
-		myPlayer.AddComponent<EatingScript>().enabled = false;
-		myPlayer.AddComponent<SimpleWalk>();
-		Host.Make("Side panel").AddComponent<GUIBaseSide>().myGuiPic = Tex("Side panel");
+		myPlayer = Level.Player();
+		Host.Make("Side panel").AddComponent<GUIBaseSide>().myGuiPic = Level.Tex("Side panel");
 
-		GameObject vars = Host.Make("StartVars", "StartVars");
-		vars.AddComponent<StartingVariableSet>();
-		vars.AddComponent<SigilMasterList>().myBaseSigils = new[] { Tex("Eye"), Tex("Moon") };
+		Level.StartVars();
 
 		ConversationScreen talk = Host.Make("Hermit", "Untagged", 0, 0, 20).AddComponent<ConversationScreen>();
 		talk.myText = "HERMIT: Thou seekest goblets? Wilt thou hear of them?";
 		talk.myDialogTreeSwitch = 1;
-		talk.myDialogChoice1 = Tex("Yea");
-		talk.myDialogChoice2 = Tex("Nay");
+		talk.myDialogChoice1 = Level.Tex("Yea");
+		talk.myDialogChoice2 = Level.Tex("Nay");
 		talk.myResponse1 = "HERMIT: They lie deeper than the toads dare crawl.";
 		talk.myResponse2 = "HERMIT: Then begone.";
 

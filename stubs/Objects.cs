@@ -53,8 +53,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -119,7 +117,6 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return myGameObject; } }
 		public Transform transform { get { return myGameObject.transform; } }
-		public string tag { get { return myGameObject.tag; } set { myGameObject.tag = value; } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -150,7 +147,7 @@ namespace UnityEngine
 		public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
 	}
 
-	public enum CollisionFlags { None = 0, CollidedSides = 1, CollidedAbove = 2, CollidedBelow = 4 }
+	public enum CollisionFlags { None = 0, CollidedBelow = 4 }
 
 	public class Collider : Component { }
 

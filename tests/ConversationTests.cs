@@ -1,6 +1,7 @@
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class ConversationTests : Game
 {
@@ -158,8 +159,8 @@ public class ConversationTests : Game
 	{
 		SpecialConvoBrainfucker s = Speaker<SpecialConvoBrainfucker>();
 		s.myResponse2 = "No.";
-		s.myPlayerBrain = Item("Brain");
-		s.myPlayerCorpse = Item("Corpse");
+		s.myPlayerBrain = Prefab("Brain");
+		s.myPlayerCorpse = Prefab("Corpse");
 		s.myBrainSpot = Host.Make("BrainSpot", "Untagged", 1, 0, 0);
 		s.myBodySpot = Host.Make("BodySpot", "Untagged", 2, 0, 0);
 		s.gameObject.AddComponent<ConversationScreen>().enabled = false;

@@ -1,6 +1,7 @@
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class EnemyTests : Game
 {
@@ -163,14 +164,14 @@ public class EnemyTests : Game
 	{
 		Player();
 		GameObject near = Host.Make("Spawner", "Untagged", 0, 0, 40);
-		near.AddComponent<SpawnEnemy>().myEnemy = Item("Imp");
+		near.AddComponent<SpawnEnemy>().myEnemy = Prefab("Imp");
 		GameObject far = Host.Make("Spawner", "Untagged", 0, 0, 41);
-		far.AddComponent<SpawnEnemy>().myEnemy = Item("Imp");
+		far.AddComponent<SpawnEnemy>().myEnemy = Prefab("Imp");
 		Host.Step(2);
 		Assert.Equal(1, Count("Imp"));
 		Assert.True(near == null && far != null);
 
-		GameObject racer = Item("Racer");
+		GameObject racer = Prefab("Racer");
 		racer.AddComponent<CharacterController>();
 		Point2Point route = racer.AddComponent<Point2Point>();
 		route.myPointArray = new GameObject[8];
@@ -195,7 +196,7 @@ public class EnemyTests : Game
 		GameObject mother = Host.Make("Mother", "Untagged", 0, 0, 10);
 		mother.AddComponent<MeshRenderer>();
 		EnemySpawnsEnemies m = mother.AddComponent<EnemySpawnsEnemies>();
-		m.myMonster = Item("Spawn");
+		m.myMonster = Prefab("Spawn");
 		m.mySpawnPos = mother;
 		m.myEnemyRenderer = mother;
 		m.myEnemyAttackAnimation = Tex("Birth");

@@ -3,6 +3,7 @@ using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -16,52 +17,14 @@ public abstract class Game : IDisposable
 
 	public void Dispose() { Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors)); }
 
-	protected static Texture2D Tex(string name) { return new Texture2D(64, 64) { name = name }; }
-
 	protected static T Get<T>(GameObject o) where T : Component { return o.GetComponent<T>(); }
 
 	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
-
-	// A prefab tagged with its own name, so that its copies can be counted.
-	protected static GameObject Item(string name) { return Host.Prefab(Host.Make(name, name)); }
 
 	// The player's collider, which the host hands to the physics messages.
 	protected static Collider Body(GameObject o) { return o.GetComponent<Collider>() ?? o.AddComponent<CharacterController>(); }
 
 	protected static void Touch(GameObject trigger, GameObject other, string message = "OnTriggerEnter") { trigger.SendMessage(message, Body(other)); }
-
-	protected static GameObject Player(float x = 0, float z = 0)
-	{
-		GameObject p = Host.Make("Player", "Player", x, 0, z);
-		p.AddComponent<CharacterController>();
-		p.AddComponent<AudioSource>();
-		p.AddComponent<HitPoints>();
-		p.AddComponent<HungerScript>();
-		p.AddComponent<DepressionSystem>();
-		p.AddComponent<GUICounter>();
-		p.AddComponent<GUIScriptBase>();
-		PrayScript pray = p.AddComponent<PrayScript>();
-		pray.myPrayerTransform = p;
-		pray.myMeat = Item("Meat");
-		pray.myGoblet = Item("Goblet");
-		pray.myBull = Item("Bull");
-		pray.myPyramid = Item("Pyramid");
-		p.AddComponent<SleepScript>().enabled = false;
-		EatingScript eat = p.AddComponent<EatingScript>();
-		eat.enabled = false;
-		eat.myYeaButton = Tex("Yea");
-		eat.myNayButton = Tex("Nay");
-		p.AddComponent<SimpleWalk>();
-		return p;
-	}
-
-	protected static GameObject StartVars()
-	{
-		GameObject s = Host.Make("StartVars", "StartVars");
-		s.AddComponent<StartingVariableSet>();
-		s.AddComponent<SigilMasterList>().myBaseSigils = new[] { Tex("Base1"), Tex("Base2") };
-		return s;
-	}
 
 	// A conversation partner at distance z from the origin, with the fields its kind has.
 	protected static T Speaker<T>(float z = 5, int tree = 1) where T : MonoBehaviour, new()
@@ -75,7 +38,7 @@ public abstract class Game : IDisposable
 		Set(t, "myText", "Question");
 		Set(t, "myResponse1", "Answer1");
 		Set(t, "myResponse2", "Answer2");
-		Set(t, "myNewStatus", Item("NewStatus"));
+		Set(t, "myNewStatus", Prefab("NewStatus"));
 		return t;
 	}
 

@@ -1,6 +1,7 @@
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class PlayerTests : Game
 {
@@ -60,7 +61,7 @@ public class PlayerTests : Game
 		c.myPrayText = Tex("Pray");
 		c.myKillSound = new AudioClip("Kill");
 		c.myAttackPos = Host.Make("AttackPos", "Untagged", 1, 2, 3).transform;
-		c.myAttackCollider = Item("AttackBox").transform;
+		c.myAttackCollider = Prefab("AttackBox").transform;
 		Host.Step(2);
 		Material m = sprite.renderer.material;
 		Assert.Same(c.myStandNormalText, m.mainTexture);
@@ -252,7 +253,7 @@ public class PlayerTests : Game
 		altar.AddComponent<AudioSource>();
 		AltarReaction a = altar.AddComponent<AltarReaction>();
 		a.myItemNo = 3;
-		a.myPrize = Item("Prize");
+		a.myPrize = Prefab("Prize");
 		a.mySpawnPoint1 = Host.Make("P1", "Untagged", 1, 0, 0);
 		a.mySpawnPoint2 = Host.Make("P2", "Untagged", 2, 0, 0);
 		a.mySpawnPoint3 = Host.Make("P3", "Untagged", 3, 0, 0);
@@ -279,7 +280,7 @@ public class PlayerTests : Game
 		altar.AddComponent<MeshRenderer>().enabled = false;
 		altar.AddComponent<AudioSource>();
 		AltarReaction a = altar.AddComponent<AltarReaction>();
-		a.myPrize = Item("Prize");
+		a.myPrize = Prefab("Prize");
 		a.mySpawnPoint1 = altar;
 		Host.Step(1);
 		Host.Press("Pray");

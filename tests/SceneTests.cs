@@ -1,6 +1,7 @@
 using StandIn;
 using UnityEngine;
 using Xunit;
+using static Level;
 
 public class SceneTests : Game
 {
@@ -29,7 +30,7 @@ public class SceneTests : Game
 	[Fact]
 	public void ExitSnapshotsThePlayerAndTheNextLevelRestoresIt()
 	{
-		GameObject cache = Item("VariableCache");
+		GameObject cache = Prefab("VariableCache");
 		cache.AddComponent<VariableCache>();
 		cache.AddComponent<CarryToNewScene>();
 		GameObject exit = null;
@@ -116,6 +117,7 @@ public class SceneTests : Game
 		save.myGUIButton3 = Tex("Slot3");
 		MenuScreen screen = menu.AddComponent<MenuScreen>();
 		screen.mySaveButton = Tex("Save");
+		screen.myBackButton = Tex("Back");
 		menu.AddComponent<QuitScript>().enabled = false;
 		return screen;
 	}
@@ -143,6 +145,10 @@ public class SceneTests : Game
 			screen = Menu();
 		};
 		Load("Hub2");
+		Host.Press("Cancel");
+		Host.ClickButton(screen.myBackButton);
+		Assert.Equal(0, screen.myMenuOn);
+		Assert.Equal(1, Time.timeScale);
 		Save(screen, 2);
 		Assert.Equal(0, screen.myMenuOn);
 		Assert.Equal(1, Time.timeScale);
@@ -157,7 +163,7 @@ public class SceneTests : Game
 	{
 		MenuScreen screen = null;
 		TitleScreen title = null;
-		GameObject loader = Item("Loader");
+		GameObject loader = Prefab("Loader");
 		loader.AddComponent<LoaderRef>();
 		loader.AddComponent<CarryToNewScene>();
 		Host.Scenes["Hub2"] = () => { Player(); StartVars(); screen = Menu(); };
@@ -219,7 +225,7 @@ public class SceneTests : Game
 		fade.fadeOutTexture = Tex("Black");
 		DendyTitle dendy = Host.Make("Dendy").AddComponent<DendyTitle>();
 		dendy.myDendyTitle = Tex("Dendy");
-		dendy.myDendyToad = Item("Toad");
+		dendy.myDendyToad = Prefab("Toad");
 		dendy.myStartPosition = Host.Make("Start", "Untagged", 0, 0, 3);
 		GameObject credits = Host.Make("Credits");
 		credits.AddComponent<Credits>();
@@ -291,7 +297,7 @@ public class SceneTests : Game
 		fogOn.myTurnFogOn = 1;
 		fogOn.myNewFogDensity = 0.05f;
 		fogOn.myNewFogColourSwitch = 1;
-		fogOn.myNewFogColour = new Color(1, 0, 0);
+		fogOn.myNewFogColour = new Color(1, 0, 0, 1);
 		ChangeFog fogOff = Host.Make("FogOff").AddComponent<ChangeFog>();
 		fogOff.myTurnFogOff = 1;
 		Touch(fogOn.gameObject, p);
