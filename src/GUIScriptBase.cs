@@ -7,7 +7,6 @@ public class GUIScriptBase : MonoBehaviour {
 	public int myTalkSwitch = 0;
 	public int myPrayerSwitch = 0;
 	public GUIStyle myGuiStyle;
-	public Font myFont;
 
 	public void Update () {
 		// The conversations open on myTalkSwitch and clear it when they close.
