@@ -244,49 +244,41 @@ public class PlayerTests : Game
 		Assert.Equal(3, GameObject.FindWithTag("Pyramid").transform.position.y);
 	}
 
+	static AltarReaction Altar(float z, string prize)
+	{
+		GameObject altar = Host.Make("Altar", "Untagged", 0, 0, z);
+		altar.AddComponent<MeshRenderer>().enabled = false;
+		altar.AddComponent<AudioSource>();
+		AltarReaction a = altar.AddComponent<AltarReaction>();
+		a.myPrize = Prefab(prize);
+		a.mySpawnPoint1 = Host.Make("P1", "Untagged", 1, 0, 0);
+		a.mySpawnPoint2 = Host.Make("P2", "Untagged", 2, 0, 0);
+		a.mySpawnPoint3 = Host.Make("P3", "Untagged", 3, 0, 0);
+		return a;
+	}
+
 	[Fact]
 	public void AltarRewardsOnePrayerInRange()
 	{
 		GameObject p = Player();
-		GameObject altar = Host.Make("Altar", "Untagged", 0, 0, 30);
-		altar.AddComponent<MeshRenderer>().enabled = false;
-		altar.AddComponent<AudioSource>();
-		AltarReaction a = altar.AddComponent<AltarReaction>();
+		AltarReaction a = Altar(30, "Prize");
 		a.myItemNo = 3;
-		a.myPrize = Prefab("Prize");
-		a.mySpawnPoint1 = Host.Make("P1", "Untagged", 1, 0, 0);
-		a.mySpawnPoint2 = Host.Make("P2", "Untagged", 2, 0, 0);
-		a.mySpawnPoint3 = Host.Make("P3", "Untagged", 3, 0, 0);
+		AltarReaction far = Altar(41, "FarPrize");
 		Host.Step(1);
 		Host.Press("Pray");
 		Host.Step(8);
-		Assert.False(altar.renderer.enabled);
+		Assert.False(a.renderer.enabled);
 		Host.Step(1);
-		Assert.True(altar.renderer.enabled);
+		Assert.True(a.renderer.enabled);
 		Assert.Equal(3, Count("Prize"));
 		Assert.Equal(10, Get<GUICounter>(p).myCorruption);
+		Assert.False(far.renderer.enabled);
+		Assert.Equal(0, Count("FarPrize"));
 		Host.Step(300);
 		Get<PrayScript>(p).myPrayerSwitch = 1;
 		Host.Step(30);
 		Assert.Equal(3, Count("Prize"));
 		Assert.Equal(16, Get<GUICounter>(p).myCorruption);
-	}
-
-	[Fact]
-	public void AltarOutOfRangeGivesNothing()
-	{
-		GameObject p = Player();
-		GameObject altar = Host.Make("Altar", "Untagged", 0, 0, 41);
-		altar.AddComponent<MeshRenderer>().enabled = false;
-		altar.AddComponent<AudioSource>();
-		AltarReaction a = altar.AddComponent<AltarReaction>();
-		a.myPrize = Prefab("Prize");
-		a.mySpawnPoint1 = altar;
-		Host.Step(1);
-		Host.Press("Pray");
-		Host.Step(30);
-		Assert.Equal(0, Count("Prize"));
-		Assert.False(altar.renderer.enabled);
 	}
 
 	[Fact]
