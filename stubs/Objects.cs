@@ -26,24 +26,25 @@ namespace UnityEngine
 				Engine.myDestroys.Add(o);
 		}
 
-		public static void DontDestroyOnLoad(Object o)
-		{
-			GameObject go = o as GameObject ?? ((Component)o).gameObject;
-			go.myKeep = true;
-		}
+		public static void DontDestroyOnLoad(Object o) { Owner(o).myKeep = true; }
 
-		public static Object Instantiate(Object original) { return Instantiate(original, OriginalTransform(original).position, OriginalTransform(original).rotation); }
+		public static Object Instantiate(Object original)
+		{
+			Transform t = Owner(original).transform;
+			return Instantiate(original, t.position, t.rotation);
+		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = Owner(original);
 			GameObject copy = Engine.Copy(source, position, rotation);
 			if (original is GameObject)
 				return copy;
 			return copy.myComponents[source.myComponents.IndexOf((Component)original)];
 		}
 
-		static Transform OriginalTransform(Object o) { return (o as GameObject ?? ((Component)o).gameObject).transform; }
+		// The object itself, or the object a component is on.
+		static GameObject Owner(Object o) { return o as GameObject ?? ((Component)o).gameObject; }
 	}
 
 	public sealed class GameObject : Object
@@ -352,7 +353,7 @@ namespace UnityEngine
 				foreach (Component c in o.myComponents.ToArray())
 				{
 					MonoBehaviour b = c as MonoBehaviour;
-					if (b == null || b.myDestroyed || o.myDestroyed || !b.enabled)
+					if (b == null || !b.enabled)
 						continue;
 					if (!b.myStarted)
 					{
