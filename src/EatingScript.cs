@@ -44,8 +44,8 @@ using UnityEngine;
 			// counters (-2).
 			GUI.depth = -6;
 			
-			// After the "not enough meat" message sets myInitialSwitch to 1, this script never
-			// sets it back, so the count prompt is not rebuilt.
+			// The "not enough meat" message sets myInitialSwitch to 1 and holds the prompt until
+			// Nay clears it.
 			if(myInitialSwitch == 0)
 			myText = "Traveller, Thou Hast" + " " + this.myMeatNumber + " " + "Meats. Willst Thou Feed ?";
 			
@@ -178,11 +178,13 @@ using UnityEngine;
 			
 			if(GUI.Button( new Rect( 7 * Screen.width /17,  3 * Screen.height /12, 100, 100), myNayButton, myGuiStyle)) 
 			{
-				// Nay restores normal time, clears the roll for the next opening and disables this
-				// component to close the dialog.
+				// Nay restores normal time, clears the roll and the message for the next opening, and
+				// disables this component to close the dialog.
 				Time.timeScale = 1.0f;
 				
 				myRandomSwitch = 0;
+				
+				myInitialSwitch = 0;
 				
 				EatingScript tEatScript = (EatingScript)this.gameObject.GetComponent("EatingScript");
 	

@@ -352,6 +352,9 @@ public class PlayerTests : Game
 		Host.ClickButton(eat.myNayButton);
 		Assert.False(eat.enabled);
 		Assert.Equal(1, Time.timeScale);
+		counter.myMeatCount = 3;
+		Host.Press("Eat");
+		Assert.Contains("Traveller, Thou Hast 3 Meats. Willst Thou Feed ?", Host.Labels());
 	}
 
 	[Fact]
