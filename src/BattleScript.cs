@@ -39,8 +39,8 @@ public class BattleScript : MonoBehaviour
 		GameObject myRootPlayer = GameObject.FindWithTag("Player");
 		HitPoints myHitPoints = (HitPoints)myRootPlayer.GetComponent(typeof(HitPoints));
 		GUIScriptBase myDialog = (GUIScriptBase)myRootPlayer.GetComponent(typeof(GUIScriptBase));
-		// Freezes game time while the battle window is open; it is set back to 1 only once the
-		// enemy's hit points reach zero.
+		// Freezes game time while the battle window is open; it is set back to 1 once the
+		// enemy's hit points reach zero or the toad flees.
 		Time.timeScale = 0;
 		// Rebuilds the style on every OnGUI pass, so any style assigned in the inspector is
 		// overwritten here.
@@ -192,15 +192,17 @@ public class BattleScript : MonoBehaviour
 			}
 			if (GUI.Button(new Rect(10 * Screen.width / 24, 7 * Screen.height / 10, Screen.width / 6, Screen.height / 10), myFleeButton))
 			{
+				Time.timeScale = 1;
+				this.enabled = false;
 			}
 		}
 		// Checked outside the alive block so the death text is added on the same pass as the
-		// killing blow; it is then appended again on every later GUI pass while this component
-		// stays enabled.
+		// killing blow; the component then turns itself off, so the text is added once.
 		if (enemyHealth.myHitpoints <= 0)
 		{
 			myDialog.myText += "\n" + myEnemyName + " " + myEnemyDeathText;
 			Time.timeScale = 1;
+			this.enabled = false;
 		}
 	}
 	public virtual void Main()

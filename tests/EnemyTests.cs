@@ -108,6 +108,7 @@ public class EnemyTests : Game
 		b.myCutButton = Tex("Cut");
 		b.myChokeButton = Tex("Choke");
 		b.myClubButton = Tex("Club");
+		b.myFleeButton = Tex("Flee");
 		Get<HitPoints>(enemy).myHitpoints = 4;
 		GameObject trigger = Host.Make("Trigger");
 		BattleCollideScript c = trigger.AddComponent<BattleCollideScript>();
@@ -121,6 +122,15 @@ public class EnemyTests : Game
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(98, Get<HitPoints>(p).myHitpoints);
 		Assert.StartsWith("Goblin attacked!", Text(p));
+		Host.ClickButton(b.myFleeButton);
+		Assert.False(b.enabled);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(98, Get<HitPoints>(p).myHitpoints);
+		Assert.Equal(4, Get<HitPoints>(enemy).myHitpoints);
+		Host.Step(60);
+		Touch(trigger, p, "OnTriggerStay");
+		Host.Step(1);
+		Assert.Equal(0, Time.timeScale);
 		Texture2D[] buttons = { b.myCutButton, b.myChokeButton, b.myClubButton };
 		for (int i = 0; i < 30 && Get<HitPoints>(enemy).myHitpoints > 0; i++)
 		{
@@ -128,8 +138,10 @@ public class EnemyTests : Game
 			Assert.Equal(Get<HitPoints>(enemy).myHitpoints > 0 ? 0 : 1, Time.timeScale);
 		}
 		Assert.Equal(0, Get<HitPoints>(enemy).myHitpoints);
-		Assert.Contains("Goblin falls dead.", Text(p));
+		Host.Step(10);
+		Assert.Equal(2, Text(p).Split("Goblin falls dead.").Length);
 		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("Goblin", Host.Labels());
 		Assert.True(Get<HitPoints>(p).myHitpoints < 98);
 	}
 
