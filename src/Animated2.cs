@@ -19,7 +19,7 @@ using UnityEngine;
 		 
 		  // split into horizontal and vertical index
 		    float uIndex = (index % uvAnimationTileX);
-		    float vIndex =  (index / uvAnimationTileX);
+		    float vIndex =  (int)(index / uvAnimationTileX);
 		 
 		  // build offset
 		  // v coordinate is the bottom of the image in opengl so we need to invert.

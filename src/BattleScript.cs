@@ -44,7 +44,7 @@ public class BattleScript : MonoBehaviour
 		Time.timeScale = 0;
 		// Rebuilds the style on every OnGUI pass, so any style assigned in the inspector is
 		// overwritten here.
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.wordWrap = true;
 		myNewGuiStyle.alignment = TextAnchor.MiddleCenter;
 		myNewGuiStyle.normal.textColor = Color.black;

@@ -50,7 +50,7 @@ public class CarScript : MonoBehaviour
 			// Assigns the style before it is rebuilt below, so the skin holds the style object
 			// left over from the previous pass.
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			GUI.depth = -3;
 			// Screens narrower than 800 pixels get the small font.

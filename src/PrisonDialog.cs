@@ -38,7 +38,7 @@ public class PrisonDialog : MonoBehaviour
 	void  OnGUI (){
 		if(myDistanceSwitch == 1) {
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			GUI.depth = -3;
 			if(Screen.width >= 800) { 

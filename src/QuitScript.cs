@@ -15,7 +15,7 @@ public class QuitScript : MonoBehaviour {
 	
 	public void OnGUI () {
 				// Reassigned every OnGUI, so Inspector settings for myGuiStyle are overwritten.
-				myGuiStyle = GUIStyle.none;
+				myGuiStyle = new GUIStyle();
 				myGuiStyle.normal.textColor = Color.black;
 				myGuiStyle.font = myFont;
 				myGuiStyle.wordWrap = true;

@@ -36,7 +36,7 @@ public class SaveMenu : MonoBehaviour {
 			DepressionSystem scriptDepression = (DepressionSystem)player.gameObject.GetComponent(typeof(DepressionSystem));
 			HitPoints scriptHealth = (HitPoints)player.gameObject.GetComponent(typeof(HitPoints));
 				
-			GUIStyle guiTextStyle = GUIStyle.none;
+			GUIStyle guiTextStyle = new GUIStyle();
 			GUI.depth = -3;
 			guiTextStyle.font = myFont;
 			guiTextStyle.normal.textColor = Color.black;

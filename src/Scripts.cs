@@ -243,7 +243,7 @@ public class ConversationScreen : MonoBehaviour {
 		if(myDistanceSwitch == 1){
 		// The button skin gets the style held from the previous call before the field is replaced.
 		GUI.skin.button = myNewGuiStyle;
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		myNewGuiStyle.font = myFont;
 		GUI.depth = -3;
@@ -359,7 +359,7 @@ public class ConverseUponDistance : MonoBehaviour {
 		// A nonzero myChefSwitch keeps this conversation from ever opening.
 		if((myDistanceSwitch == 1) && (myChefSwitch == 0)){
 		GUI.skin.button = myNewGuiStyle;
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		GUI.depth = -3;
 		if(Screen.width >= 800)
@@ -432,7 +432,7 @@ public class Credits : MonoBehaviour {
 		myText = "Goblet Grotto\n \nSam Porter and Lee Hart\n\n Music by THE NIGHT BAND" +
 			"\n\nThank You For Playing ;o)\n\n";
 		GUI.skin.button = myNewGuiStyle;
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		// A lower depth draws on top, so credits cover the -3 dialogue boxes.
 		GUI.depth = -4;

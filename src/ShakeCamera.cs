@@ -4,6 +4,12 @@ public class ShakeCamera : MonoBehaviour {
 	public static float shakeInt = 50.0f;
 	public float decrease = 5.0f;
 	public float magnitude = 5.0f;
+	private Quaternion myRestRotation;
+	
+	void Start(){
+		// The shake jitters around the rotation the camera starts with.
+		myRestRotation = Camera.main.transform.rotation;
+	}
 	
 	void Update(){
 		
@@ -16,6 +22,8 @@ public class ShakeCamera : MonoBehaviour {
 		Transform cam = Camera.main.transform;
 		
 		if(shakeInt > 0){
+			// Each frame starts again from the rest rotation, so the offsets don't add up.
+			cam.rotation = myRestRotation;
 			Quaternion rot = cam.rotation;
 			// Offsets the raw quaternion components, not Euler angles, and scales the jitter by
 			// the remaining intensity.

@@ -52,9 +52,9 @@ public class ShopTrap : MonoBehaviour {
 	void OnGUI(){
 		if(myDistanceSwitch == 1){
 			// The skin takes the style object as it was before the reassignment below; later
-			// changes go to the object returned by GUIStyle.none.
+			// changes go to a new style of its own.
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			
 			myNewGuiStyle.normal.textColor = Color.black;
 			myNewGuiStyle.font = myFont;

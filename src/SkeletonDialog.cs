@@ -48,7 +48,7 @@ public class SkeletonDialog : MonoBehaviour
 			// The button skin gets the style held before the reassignment on the next line. Label
 			// styling below uses the new one.
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			GUI.depth = -3;
 			// At 800 pixels wide or more the regular font is used, otherwise the small font.
@@ -95,12 +95,12 @@ public class SkeletonDialog : MonoBehaviour
 					Destroy(gameObject);
 				}
 				if(mySkellySwitch == 1) {
-					// Spawns the replacement at mySkellyLocate, then destroys the object found by
-					// the Player tag.
-					Instantiate(mySkellyPlayer, mySkellyLocate.transform.position, Quaternion.identity);
+					// Finds the player by its tag before the replacement, also tagged Player, is spawned
+					// at mySkellyLocate; the swap happens once.
 					myPlayer = GameObject.FindWithTag("Player");
+					Instantiate(mySkellyPlayer, mySkellyLocate.transform.position, Quaternion.identity);
 					Destroy(myPlayer);
-					
+					mySkellySwitch = 0;
 				}
 			}
 		}

@@ -115,8 +115,8 @@ public void OnGUI () {
 		// Oh yeah, I do. This bit renders the GUI look for the text box and sets it in a... maybe not so visually pleasing way.
 		GUI.skin.button = myNewGuiStyle;
 		// The skin's button now points at the old style object. The fields set below go onto the
-		// fresh GUIStyle.none, not onto the buttons.
-		myNewGuiStyle = GUIStyle.none;
+		// new style, not onto the buttons.
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		GUI.depth = -3;
 		

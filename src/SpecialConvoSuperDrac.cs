@@ -70,7 +70,7 @@ public void OnGUI () {
 		//This is our GUI stuff. I don't need the explanation anymore, do I?
 		// Oh yeah, I do. This bit renders the GUI look for the text box and sets it in a... maybe not so visually pleasing way.
 		GUI.skin.button = myNewGuiStyle;
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		GUI.depth = -3;
 		

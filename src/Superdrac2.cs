@@ -63,7 +63,7 @@ public void OnGUI () {
 //See Conversation Screen for comments	
 	if (myDistanceSwitch == 1) {
 		GUI.skin.button = myNewGuiStyle;
-		myNewGuiStyle = GUIStyle.none;
+		myNewGuiStyle = new GUIStyle();
 		myNewGuiStyle.normal.textColor = Color.black;
 		GUI.depth = -3;
 		if (Screen.width < 800){
@@ -82,7 +82,7 @@ public void OnGUI () {
 				myPizzaSwitch = myPizzaSwitch+1;
 			}
 			if (GUI.Button (new Rect ((Screen.width*4)/8,(Screen.height*13)/30,Screen.width/7,Screen.height/7), myDialogChoice2)){
-				myText = myResponse1;
+				myText = myResponse2;
 				myPizzaSwitch = myPizzaSwitch+1;
 			}
 		}

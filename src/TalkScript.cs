@@ -182,33 +182,33 @@ public class TalkScript : MonoBehaviour {
 		
 		if (myRandSwitch == 0)
 		{
-			// Range(0, 5) gives indices 0 to 4, so slot 5 is never drawn by these picks.
-			i1 = Random.Range(0, 5);
+			// Range(0, 6) gives indices 0 to 5, one for each slot that Update fills.
+			i1 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i2 = Random.Range(0, 5);
+			i2 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i3 = Random.Range(0, 5);
+			i3 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i4 = Random.Range(0, 5);
+			i4 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i5 = Random.Range(0, 5);
+			i5 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i6 = Random.Range(0, 5);
+			i6 = Random.Range(0, 6);
 		}
 		// Set after the picks so they happen only on the first OnGUI call after opening; OnGUI
 		// runs several times per frame.

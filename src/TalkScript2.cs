@@ -152,39 +152,39 @@ public class TalkScript2 : MonoBehaviour {
 		GUI.depth = -1;
 		if (myRandSwitch == 0)
 		{
-			i1 = Random.Range(0, 5);
+			i1 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i2 = Random.Range(0, 5);
+			i2 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i3 = Random.Range(0, 5);
+			i3 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i4 = Random.Range(0, 5);
+			i4 = Random.Range(0, 6);
 		}
 		
 		if (myRandSwitch == 0)
 		{
-			i5 = Random.Range(0, 5);
+			i5 = Random.Range(0, 6);
 		}
 
 		if (myRandSwitch == 0)
 		{
-			i6 = Random.Range(0, 5);
+			i6 = Random.Range(0, 6);
 		}
 
 		myRandSwitch=1;
 		
-		if (myTimer >= 0.1f)
+		if (myTimer < 0.1f)
 		{
-			mySoundPlay=1;
+			mySoundPlay=0;
 		}
 
 		
@@ -214,41 +214,46 @@ public class TalkScript2 : MonoBehaviour {
 			GUI.DrawTexture(new Rect((18*Screen.width)/30,0.5F*Screen.height/30,Screen.width/10,Screen.height/6), myArray[i6], ScaleMode.StretchToFill, true, 0);
 		}
 	
-		// Skipped while the game is paused; a window of 0.1 can cover several frames, so one
-		// reveal may croak more than once.
-		if (myTimer >= 0.2f && myTimer < 0.3f
+		// Skipped while the game is paused; a window of 0.1 covers several frames, so
+		// mySoundPlay counts this cycle's croaks and each reveal croaks once.
+		if (myTimer >= 0.2f && myTimer < 0.3f && mySoundPlay < 1
        && Time.timeScale != 0
        )
 			{
             audio.PlayOneShot(myBelch, myVolume);
+            mySoundPlay = 1;
             }
 		
-		if (myTimer >= 0.6f && myTimer < 0.7f
+		if (myTimer >= 0.6f && myTimer < 0.7f && mySoundPlay < 2
        && Time.timeScale != 0
        )
 			{
             audio.PlayOneShot(myBelch, myVolume);
+            mySoundPlay = 2;
             }
             
-		if (myTimer >= 1 && myTimer < 1.1f
+		if (myTimer >= 1 && myTimer < 1.1f && mySoundPlay < 3
        && Time.timeScale != 0
        )
 			{
             audio.PlayOneShot(myBelch, myVolume);
+            mySoundPlay = 3;
             }
             
-		if (myTimer >= 1.4f && myTimer < 1.5f
+		if (myTimer >= 1.4f && myTimer < 1.5f && mySoundPlay < 4
        && Time.timeScale != 0
        )
 			{
             audio.PlayOneShot(myBelch, myVolume);
+            mySoundPlay = 4;
             }
             
-		if (myTimer >= 1.8f && myTimer < 1.9f
+		if (myTimer >= 1.8f && myTimer < 1.9f && mySoundPlay < 5
        && Time.timeScale != 0
        )
 			{
             audio.PlayOneShot(myBelch, myVolume);
+            mySoundPlay = 5;
             }
             
     	}

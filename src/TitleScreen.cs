@@ -41,7 +41,7 @@ public class TitleScreen : MonoBehaviour
 				GUI.skin.button = myNewGuiStyle;
 				// Because the style is replaced after it is given to the button skin, the buttons
 				// draw with last frame's style.
-				myNewGuiStyle = GUIStyle.none;
+				myNewGuiStyle = new GUIStyle();
 				myNewGuiStyle.alignment = TextAnchor.MiddleCenter;
 			
 				if (Screen.width >= 800)

@@ -72,10 +72,10 @@ public class xCrystallineDoctor : MonoBehaviour
 	{
 		if (myDistanceSwitch >= 1)
 		{
-			// The skin takes the style before the field is replaced with GUIStyle.none, so buttons
+			// The skin takes the style before the field is replaced with a new style, so buttons
 			// get the previous value.
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			myNewGuiStyle.font = myFont;
 			GUI.depth = -3;

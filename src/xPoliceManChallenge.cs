@@ -71,7 +71,7 @@ public class xPoliceManChallenge : MonoBehaviour
 		if (myDistanceSwitch == 1 && myChefSwitch == 0)
 		{
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			GUI.depth = -3;
 			if (Screen.width < 800)

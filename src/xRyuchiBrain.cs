@@ -71,7 +71,7 @@ public class xRyuchiBrain : MonoBehaviour
 		if (myDistanceSwitch == 1)
 		{
 			GUI.skin.button = myNewGuiStyle;
-			myNewGuiStyle = GUIStyle.none;
+			myNewGuiStyle = new GUIStyle();
 			myNewGuiStyle.normal.textColor = Color.black;
 			// This font is overwritten just below by the small or regular font, chosen by screen
 			// width.

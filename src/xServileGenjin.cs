@@ -75,7 +75,7 @@ public class xServileGenjin : MonoBehaviour
 						GUI.skin.button = myNewGuiStyle;
 						// The style given to the button skin is replaced here, so the buttons keep
 						// the style from the previous frame while the label uses the fresh one.
-						myNewGuiStyle = GUIStyle.none;
+						myNewGuiStyle = new GUIStyle();
 						myNewGuiStyle.normal.textColor = Color.black;
 						myNewGuiStyle.font = myFont;
 						GUI.depth = -3;

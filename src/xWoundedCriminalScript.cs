@@ -48,7 +48,7 @@ public class xWoundedCriminalScript : MonoBehaviour
 		{
 				if (myDistanceSwitch == 1) {
 						GUI.skin.button = myNewGuiStyle;
-						myNewGuiStyle = GUIStyle.none;
+						myNewGuiStyle = new GUIStyle();
 						myNewGuiStyle.normal.textColor = Color.black;
 						GUI.depth = -3;
 				

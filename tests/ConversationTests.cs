@@ -143,15 +143,20 @@ public class ConversationTests : Game
 		SkeletonDialog d = Speaker<SkeletonDialog>();
 		d.mySkellyPlayer = skelly;
 		d.mySkellyLocate = Host.Make("Locate", "Untagged", 3, 0, 3);
-		d.myStatusChange = 1;
 		Host.Step(1);
 		Host.Press("Talk");
 		Host.ClickButton(Choice1);
 		Assert.True(p != null);
 		Host.Click(5, 5);
-		Assert.True(p == null && d == null);
-		Assert.Equal("Skelly", GameObject.FindWithTag("Player").name);
-		Assert.Equal(3, GameObject.FindWithTag("Player").transform.position.x);
+		GameObject skeleton = GameObject.FindWithTag("Player");
+		Assert.True(p == null);
+		Assert.Equal("Skelly", skeleton.name);
+		Assert.Equal(3, skeleton.transform.position.x);
+		d.myStatusChange = 1;
+		Host.Press("Talk");
+		Host.Click(5, 5);
+		Assert.True(d == null && skeleton != null);
+		Assert.Equal(1, Count("Player"));
 		Assert.Equal(5, GameObject.FindWithTag("NewStatus").transform.position.z);
 	}
 
@@ -229,7 +234,8 @@ public class ConversationTests : Game
 		{
 			Host.Press("Talk");
 			Assert.Equal(0, Time.timeScale);
-			Host.ClickButton(Choice1);
+			Host.ClickButton(i == 2 ? Choice2 : Choice1);
+			Assert.Equal(i == 2 ? "Answer2" : "Answer1", drac2.myText);
 			Host.Step(1);
 			Assert.Equal(110, pizza.transform.position.z);
 			Assert.Equal(1, Time.timeScale);
@@ -519,6 +525,14 @@ public class ConversationTests : Game
 		Assert.Equal("frog1", Host.Played(frog.audio)[0].name);
 		Host.Step(120);
 		Assert.Equal(5, Host.Drawn.FindAll(d => d.kind == "Texture" && System.Array.IndexOf(list.myBaseSigils, d.texture) >= 0).Count);
+		Assert.Equal(5, Host.Played(frog.audio).Count);
+		bool sixth = false;
+		for (int i = 0; i < 1250 && !sixth; i++)
+		{
+			Host.Step(1);
+			sixth = System.Array.IndexOf(new[] { t.i2, t.i3, t.i4, t.i5, t.i6 }, 5) >= 0;
+		}
+		Assert.True(sixth);
 	}
 
 	[Fact]
@@ -541,5 +555,14 @@ public class ConversationTests : Game
 		Host.Press("Talk");
 		Assert.False(t.enabled);
 		Assert.Equal(1, Time.timeScale);
+		bool sixth = false;
+		for (int i = 0; i < 50 && !sixth; i++)
+		{
+			t.enabled = true;
+			Host.Step(1);
+			sixth = System.Array.IndexOf(new[] { t.i1, t.i2, t.i3, t.i4, t.i5, t.i6 }, 5) >= 0;
+			Host.Press("Talk");
+		}
+		Assert.True(sixth);
 	}
 }

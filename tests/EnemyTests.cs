@@ -160,10 +160,12 @@ public class EnemyTests : Game
 			Host.Step(1);
 			if (reached == 0 && w.myCounter == 2)
 				reached = 1;
-			if (reached == 1 && w.myCounter == 1)
+			if (reached == 1 && w.myCounter == 3)
 				reached = 2;
+			if (reached == 2 && w.myCounter == 1)
+				reached = 3;
 		}
-		Assert.Equal(2, reached);
+		Assert.Equal(3, reached);
 		Assert.True(Vector3.Distance(racer.transform.position, w.myPointArray[1].transform.position) < 12);
 		w.myLoop = 0;
 		Host.Step(300);

@@ -350,6 +350,10 @@ public class SceneTests : Game
 		Animated2 a2 = column.AddComponent<Animated2>();
 		a2.uvAnimationTileX = 1;
 		a2.uvAnimationTileY = 2;
+		GameObject grid = Host.Make("Grid");
+		grid.AddComponent<MeshRenderer>();
+		Animated2 g2 = grid.AddComponent<Animated2>();
+		g2.uvAnimationTileX = g2.uvAnimationTileY = 2;
 		GameObject wall = Host.Make("Wall");
 		wall.transform.localScale = new Vector3(3, 6, 1);
 		wall.AddComponent<MeshRenderer>();
@@ -361,6 +365,7 @@ public class SceneTests : Game
 		Assert.Equal(4.002f, wall.renderer.material.mainTextureScale.y, 3);
 		Host.Step(10);
 		Assert.Equal("(0, 0)", column.renderer.material.GetTextureOffset("_MainTex").ToString());
+		Assert.Equal("(0.5, 0.5)", grid.renderer.material.GetTextureOffset("_MainTex").ToString());
 		Host.Step(15);
 		Assert.Equal("(0.5, 0)", strip.renderer.material.GetTextureOffset("_MainTex").ToString());
 		Assert.Equal("(0.25, 1)", strip.renderer.material.GetTextureScale("_MainTex").ToString());
@@ -402,6 +407,7 @@ public class SceneTests : Game
 		Assert.NotEqual(Quaternion.identity.ToString(), cam.transform.rotation.ToString());
 		Host.Step(300);
 		Assert.True(ShakeCamera.shakeInt < 0.001f);
+		Assert.Equal(1, cam.transform.rotation.w, 3);
 		ShakeCamera.shakeInt = 0;
 		Quaternion still = cam.transform.rotation;
 		Host.Step(1);
