@@ -50,8 +50,9 @@ using UnityEngine;
 		
 		   public void OnTriggerExit (Collider other){
 		
-			// Leaving the trigger starts the pause before the enemy moves again.
-			myCounterSwitch = 1;
+			// The player leaving the trigger starts the pause before the enemy moves again.
+			if (other.gameObject.tag == "Player")
+				myCounterSwitch = 1;
 		
 		}
 		

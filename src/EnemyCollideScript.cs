@@ -57,9 +57,10 @@ public class EnemyCollideScript : MonoBehaviour
 	
 	public void OnTriggerExit(Collider other) 
 	{
-		// Leaving starts the pause. At 0.8 per second against the default limit of 0.8, movement
-		// and the normal texture return after 1 second.
-		myCounterSwitch = 1;
+		// The player leaving starts the pause. At 0.8 per second against the default limit of 0.8,
+		// movement and the normal texture return after 1 second.
+		if (other.gameObject.tag == "Player")
+			myCounterSwitch = 1;
 	}
 	
 	public void Update()

@@ -39,9 +39,9 @@ public class PrincessMove : MonoBehaviour {
 
 					//Rotateon the Z Axis by 0
 					Quaternion myRotation = transform.rotation;
-					// Only the z component is cleared, so the body may still pitch toward a player
-					// above or below it.
-					myRotation.z = 0;
+					// Only the roll is cleared, so the body may still pitch toward a player above or
+					// below it.
+					myRotation = Quaternion.Euler(myRotation.eulerAngles.x, myRotation.eulerAngles.y, 0);
 					transform.rotation = myRotation;
 					
 					//Move towards the player

@@ -68,11 +68,13 @@ public class ChangePosAfterX : MonoBehaviour {
 	public void OnTriggerStay (Collider other){
 		if(other.gameObject.tag == "Player"){
 			// Inside a physics callback Time.deltaTime is the fixed step, so myTimer counts
-			// seconds of overlap. It is only zeroed in the constructor, so time adds up across
-			// separate visits. Once past myLimit, the player is moved on every step spent inside.
+			// seconds of overlap. It is zeroed when the player is moved, so time adds up across
+			// separate visits until then.
 			myTimer += 1 * Time.deltaTime;
-			if(myTimer >= myLimit)
+			if(myTimer >= myLimit){
 				other.gameObject.transform.position = myNewPos.gameObject.transform.position;
+				myTimer = 0;
+			}
 		}
 	}
 

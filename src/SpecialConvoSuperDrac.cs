@@ -97,13 +97,13 @@ public void OnGUI () {
 			//this is how you create a button. This bit has the texture on the button. Remember - these have to be within
 			//the same BeginGroup to stay in the area it's predetermined to reside in. The maths involves the values for Rect - { start at x, start at y, width, height }
 			if (GUI.Button (new Rect (Screen.width/8,(Screen.height*13)/30,Screen.width/7,Screen.height/7), myDialogChoice1)){
-				// Both buttons set the same response and advance the same counter, so the choice
+				// Each button shows its own response; both advance the same counter, so the choice
 				// made does not change the outcome.
 				myText = myResponse1;
 				myDracSwitch = myDracSwitch + 1;
 			}
 			if (GUI.Button (new Rect ((Screen.width*4)/8,(Screen.height*13)/30,Screen.width/7,Screen.height/7), myDialogChoice2)){
-				myText = myResponse1;
+				myText = myResponse2;
 				myDracSwitch = myDracSwitch + 1;
 			}
 		}

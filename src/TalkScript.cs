@@ -134,29 +134,29 @@ public class TalkScript : MonoBehaviour {
 			myRef.enabled = false;
         }
 		
-		// Each window is 10 counts wide and the timer steps by 2, so exactly 5 frames land in it
-		// and the croak fires on each of those frames.
-		if (myTimer >= 30 && myTimer < 40)
+		// Each window is 2 counts wide and the timer steps by 2, so exactly one frame lands in it
+		// and the croak fires once per sigil.
+		if (myTimer >= 30 && myTimer < 32)
 			{
             audio.PlayOneShot(myBelch);
             }
-		if (myTimer >= 50 && myTimer < 60)
+		if (myTimer >= 50 && myTimer < 52)
 			{
             audio.PlayOneShot(myBelch);
             }
-		if (myTimer >= 70 && myTimer < 80)
+		if (myTimer >= 70 && myTimer < 72)
 			{
             audio.PlayOneShot(myBelch);
             }
-		if (myTimer >= 90 && myTimer < 100)
+		if (myTimer >= 90 && myTimer < 92)
 			{
             audio.PlayOneShot(myBelch);
             }
-		if (myTimer >= 110 && myTimer < 120)
+		if (myTimer >= 110 && myTimer < 112)
 			{
             audio.PlayOneShot(myBelch);
             }
-		if (myTimer >= 130 && myTimer < 140)
+		if (myTimer >= 130 && myTimer < 132)
 			{
             audio.PlayOneShot(myBelch);
             }
