@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 /// <summary>
 /// Picks eight sigil textures once, the first frame a "Player"-tagged object exists, then never
 /// again while myTotalSwitch stays 1.
@@ -64,42 +63,42 @@ public class SigilMasterList : MonoBehaviour
             {
                 // Range(int, int) excludes the max, so indices stay within the array; an empty
                 // myBaseSigils gives index 0 and throws.
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot1 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot2 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot3 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot4 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot5 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot6 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot7 = myBaseSigils[myRandomNumber];
-                myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myBaseSigils));
+                myRandomNumber = UnityEngine.Random.Range(0, myBaseSigils.Length);
                 mySigilSlot8 = myBaseSigils[myRandomNumber];
                 // Every later block only overwrites slots, so the last matching block wins for any
                 // slot it touches.
                 if (myTestSwitch == 1)
                 {
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot2 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot3 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot4 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot5 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot8 = myDescriptionSigils[myRandomNumber];
                 }
                 // Needs depression at or below 30 and exactly five entries; a roll of 0 or 4 (two
                 // of five) changes nothing.
-                if (depressionSystem != null && !(depressionSystem.myDepression > 30) && Extensions.get_length(myDepressLowSigils) == 5)
+                if (depressionSystem != null && !(depressionSystem.myDepression > 30) && myDepressLowSigils.Length == 5)
                 {
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDepressLowSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDepressLowSigils.Length);
                     if (myRandomNumber == 1)
                         mySigilSlot8 = myDepressLowSigils[3];
                     if (myRandomNumber == 2)
@@ -116,7 +115,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Corruption of 80 or more; the roll is fixed at 0 to 3, so entries 2 and 5 of the
                 // six are never picked and 0 leaves slots alone.
-                if (gUICounter != null && !(gUICounter.myCorruption < 80) && Extensions.get_length(myCorruptLowSigils) == 6)
+                if (gUICounter != null && !(gUICounter.myCorruption < 80) && myCorruptLowSigils.Length == 6)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 4);
                     if (myRandomNumber == 1)
@@ -131,7 +130,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Hunger gauge below 150 with exactly two entries; entry 0 fills both slots 3 and
                 // 7 on a roll of 3.
-                if (hungerScript != null && hungerScript.myHungerGauge < 150 && Extensions.get_length(myHungerLowSigils) == 2)
+                if (hungerScript != null && hungerScript.myHungerGauge < 150 && myHungerLowSigils.Length == 2)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 4);
                     if (myRandomNumber == 1)
@@ -148,20 +147,20 @@ public class SigilMasterList : MonoBehaviour
                 // so it must be set again before a reroll to apply.
                 if (myAttackSwitch == 1)
                 {
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot1 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot3 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot5 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot6 = myDescriptionSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myDescriptionSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myDescriptionSigils.Length);
                     mySigilSlot7 = myDescriptionSigils[myRandomNumber];
                 }
                 // Depression at or below 10 also passes the 30 check above, so both blocks can run
                 // and this one overrides the shared slots.
-                if (depressionSystem != null && !(depressionSystem.myDepression > 10) && Extensions.get_length(myDepressHighSigils) == 7)
+                if (depressionSystem != null && !(depressionSystem.myDepression > 10) && myDepressHighSigils.Length == 7)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 5);
                     if (myRandomNumber == 1)
@@ -191,7 +190,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Corruption of 140 or more also satisfies the 80 check, so this block overrides
                 // it where slots overlap.
-                if (gUICounter != null && !(gUICounter.myCorruption < 140) && Extensions.get_length(myCorruptHighSigils) == 6)
+                if (gUICounter != null && !(gUICounter.myCorruption < 140) && myCorruptHighSigils.Length == 6)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 4);
                     if (myRandomNumber == 1)
@@ -213,44 +212,44 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Hunger below 70 replaces all eight slots, undoing every earlier pick except when
                 // the corruption block below applies.
-                if (hungerScript != null && hungerScript.myHungerGauge < 70 && Extensions.get_length(myHungerHighSigils) == 5)
+                if (hungerScript != null && hungerScript.myHungerGauge < 70 && myHungerHighSigils.Length == 5)
                 {
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot1 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot2 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot3 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot4 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot5 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot6 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot7 = myHungerHighSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myHungerHighSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myHungerHighSigils.Length);
                     mySigilSlot8 = myHungerHighSigils[myRandomNumber];
                 }
                 // Corruption of 180 or more with exactly sixteen entries; as the last block it
                 // overrides every earlier pick in all eight slots.
-                if (gUICounter != null && !(gUICounter.myCorruption < 180) && Extensions.get_length(myCorruptTotalSigils) == 16)
+                if (gUICounter != null && !(gUICounter.myCorruption < 180) && myCorruptTotalSigils.Length == 16)
                 {
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot1 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot2 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot3 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot4 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot5 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot6 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot7 = myCorruptTotalSigils[myRandomNumber];
-                    myRandomNumber = UnityEngine.Random.Range(0, Extensions.get_length(myCorruptTotalSigils));
+                    myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot8 = myCorruptTotalSigils[myRandomNumber];
                 }
                 // Clearing the attack flag and setting myTotalSwitch together ends the roll;

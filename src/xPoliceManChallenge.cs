@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -54,13 +53,12 @@ public class xPoliceManChallenge : MonoBehaviour
 	{
 		myPlayer = GameObject.FindWithTag("Player");
 		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
-		var obj = gameObject.GetComponent("CustomMouse");
+		CustomMouse myMouseSwitch = (CustomMouse)gameObject.GetComponent("CustomMouse");
 		if (num < myTalkDist && myChefSwitch == 0)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;
-			// The component is set through the Boo runtime because it is held only as a Component.
-			RuntimeServices.SetProperty(obj, "enabled", true);
+			myMouseSwitch.enabled = true;
 			myTextInputGUI.enabled = true;
 			myTextInput.enabled = true;
 		}
