@@ -52,12 +52,12 @@ public class SigilMasterList : MonoBehaviour
     public void Update()
     {
         // Nothing is rolled until a Player exists; the roll waits for a frame where one is found.
-        GameObject gameObject = GameObject.FindWithTag("Player");
-        if (gameObject != null)
+        GameObject player = GameObject.FindWithTag("Player");
+        if (player != null)
         {
-            HungerScript hungerScript = (HungerScript)gameObject.GetComponent("HungerScript");
-            DepressionSystem depressionSystem = (DepressionSystem)gameObject.GetComponent("DepressionSystem");
-            GUICounter gUICounter = (GUICounter)gameObject.GetComponent("GUICounter");
+            HungerScript hungerScript = (HungerScript)player.GetComponent("HungerScript");
+            DepressionSystem depressionSystem = (DepressionSystem)player.GetComponent("DepressionSystem");
+            GUICounter guiCounter = (GUICounter)player.GetComponent("GUICounter");
             // Clearing myTotalSwitch back to 0 rerolls every slot on the next frame.
             if (myTotalSwitch == 0)
             {
@@ -96,7 +96,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Needs depression at or below 30 and exactly five entries; a roll of 0 or 4 (two
                 // of five) changes nothing.
-                if (depressionSystem != null && !(depressionSystem.myDepression > 30) && myDepressLowSigils.Length == 5)
+                if (depressionSystem != null && depressionSystem.myDepression <= 30 && myDepressLowSigils.Length == 5)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, myDepressLowSigils.Length);
                     if (myRandomNumber == 1)
@@ -115,7 +115,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Corruption of 80 or more; the roll is fixed at 0 to 3, so entries 2 and 5 of the
                 // six are never picked and 0 leaves slots alone.
-                if (gUICounter != null && !(gUICounter.myCorruption < 80) && myCorruptLowSigils.Length == 6)
+                if (guiCounter != null && guiCounter.myCorruption >= 80 && myCorruptLowSigils.Length == 6)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 4);
                     if (myRandomNumber == 1)
@@ -160,7 +160,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Depression at or below 10 also passes the 30 check above, so both blocks can run
                 // and this one overrides the shared slots.
-                if (depressionSystem != null && !(depressionSystem.myDepression > 10) && myDepressHighSigils.Length == 7)
+                if (depressionSystem != null && depressionSystem.myDepression <= 10 && myDepressHighSigils.Length == 7)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 5);
                     if (myRandomNumber == 1)
@@ -190,7 +190,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Corruption of 140 or more also satisfies the 80 check, so this block overrides
                 // it where slots overlap.
-                if (gUICounter != null && !(gUICounter.myCorruption < 140) && myCorruptHighSigils.Length == 6)
+                if (guiCounter != null && guiCounter.myCorruption >= 140 && myCorruptHighSigils.Length == 6)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, 4);
                     if (myRandomNumber == 1)
@@ -233,7 +233,7 @@ public class SigilMasterList : MonoBehaviour
                 }
                 // Corruption of 180 or more with exactly sixteen entries; as the last block it
                 // overrides every earlier pick in all eight slots.
-                if (gUICounter != null && !(gUICounter.myCorruption < 180) && myCorruptTotalSigils.Length == 16)
+                if (guiCounter != null && guiCounter.myCorruption >= 180 && myCorruptTotalSigils.Length == 16)
                 {
                     myRandomNumber = UnityEngine.Random.Range(0, myCorruptTotalSigils.Length);
                     mySigilSlot1 = myCorruptTotalSigils[myRandomNumber];

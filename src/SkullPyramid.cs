@@ -15,16 +15,16 @@ public class SkullPyramid : MonoBehaviour
     public void Update()
     {
         // Throws when no "Player" exists, which includes after this script destroys it.
-        GameObject gameObject = GameObject.FindWithTag("Player");
-        float num = Vector3.Distance(transform.position, gameObject.transform.position);
-        PrayScript prayScript = (PrayScript)gameObject.GetComponent("PrayScript");
+        GameObject player = GameObject.FindWithTag("Player");
+        float distance = Vector3.Distance(transform.position, player.transform.position);
+        PrayScript prayScript = (PrayScript)player.GetComponent("PrayScript");
         // Requires player within myRange, active prayer, no timeout, at least 10 on myPrayTimer
         // and no earlier swap.
-        if (!(num > myRange) && prayScript.myPrayerSwitch == 1 && prayScript.myPrayerTimeOut == 0 && mySwitch == 0 && !(prayScript.myPrayTimer < 10))
+        if (distance <= myRange && prayScript.myPrayerSwitch == 1 && prayScript.myPrayerTimeOut == 0 && mySwitch == 0 && prayScript.myPrayTimer >= 10)
         {
             Instantiate(mySkellyPlayer, mySpawnPoint1.transform.position, Quaternion.identity);
             // mySwitch blocks a second skeleton spawn even if a new Player appears.
-            Destroy(gameObject);
+            Destroy(player);
             mySwitch = 1;
         }
     }

@@ -57,11 +57,11 @@ public class xCrystallineDoctor : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
 		myGuiBar = (GUIScriptBase)myPlayer.GetComponent("GUIScriptBase");
 		// This runs every frame while the player is near, so the pause is reapplied each frame
 		// until the dialog closes and clears myTalkSwitch.
-		if (num < myTalkDist && myGuiBar.myTalkSwitch == 1)
+		if (distance < myTalkDist && myGuiBar.myTalkSwitch == 1)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;

@@ -56,9 +56,9 @@ public class xGenjinRubyScript : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
 		myMouseSwitch = (CustomMouse)gameObject.GetComponent("CustomMouse");
-		if (num < myTalkDist && myChefSwitch == 0)
+		if (distance < myTalkDist && myChefSwitch == 0)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;
@@ -94,11 +94,10 @@ public class xGenjinRubyScript : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(Screen.width / 8, 13 * Screen.height / 30, Screen.width / 7, Screen.height / 7), myDialogChoice1))
 				{
-					var hitPoints = (HitPoints)myPlayer.GetComponent("HitPoints");
-					var gUICounter = (GUICounter)myPlayer.GetComponent("GUICounter");
+					GUICounter myCounter = (GUICounter)myPlayer.GetComponent("GUICounter");
 					// This subtracts 50 with no lower bound checked here, so the counter can go
 					// below zero.
-					gUICounter.myMeatCount -= 50;
+					myCounter.myMeatCount -= 50;
 					myText = myResponse1;
 					myDialogTreeSwitch = 0;
 				}
@@ -118,10 +117,10 @@ public class xGenjinRubyScript : MonoBehaviour
 				Time.timeScale = 1f;
 				myDistanceSwitch = 0;
 				myMouseSwitch.enabled = false;
-				var xGenjinRubyScript = (xGenjinRubyScript)gameObject.GetComponent("xGenjinRubyScript");
+				xGenjinRubyScript myScript = (xGenjinRubyScript)gameObject.GetComponent("xGenjinRubyScript");
 				// Once closed, the component disables itself, so the conversation does not reopen
 				// unless something re-enables it.
-				xGenjinRubyScript.enabled = false;
+				myScript.enabled = false;
 				if (myStatusSwitch == 1)
 				{
 					Instantiate(myNewStatus, new Vector3(transform.position.x, myPlayer.transform.position.y + 3, transform.position.z), transform.rotation);

@@ -58,8 +58,8 @@ public class xPoliceChief : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
-		if (num < myTalkDist)
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
+		if (distance < myTalkDist)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;
@@ -111,8 +111,8 @@ public class xPoliceChief : MonoBehaviour
 			{
 				Time.timeScale = 1f;
 				myDistanceSwitch = 0;
-				var xPoliceChief = (xPoliceChief)gameObject.GetComponent("xPoliceChief");
-				xPoliceChief.enabled = false;
+				xPoliceChief myScript = (xPoliceChief)gameObject.GetComponent("xPoliceChief");
+				myScript.enabled = false;
 				if (myStatusChange == 1)
 				{
 					// The replacement takes this object's exact position, with no height offset.
@@ -127,9 +127,9 @@ public class xPoliceChief : MonoBehaviour
 			{
 				myText =
 					"SECRET CHIEF: REBORN INTO FRATERNAL ORDER. BROTHER, GO AND ENFORCE SECRET LAW IN GROTTO DEPTHS.";
-				var gUICounter = (GUICounter)myPlayer.GetComponent("GUICounter");
+				GUICounter myCounter = (GUICounter)myPlayer.GetComponent("GUICounter");
 				// The goblet is granted once per two presses because the counter resets here.
-				gUICounter.myGobletCount++;
+				myCounter.myGobletCount++;
 				myDracSwitch = 0;
 				myDialogTreeSwitch = 0;
 			}

@@ -52,9 +52,9 @@ public class xPoliceManChallenge : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
 		CustomMouse myMouseSwitch = (CustomMouse)gameObject.GetComponent("CustomMouse");
-		if (num < myTalkDist && myChefSwitch == 0)
+		if (distance < myTalkDist && myChefSwitch == 0)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;

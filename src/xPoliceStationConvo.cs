@@ -63,8 +63,8 @@ public class xPoliceStationConvo : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
-		if (num < myTalkDist && myChefSwitch == 0)
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
+		if (distance < myTalkDist && myChefSwitch == 0)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;
@@ -101,8 +101,8 @@ public class xPoliceStationConvo : MonoBehaviour
 				myChefSwitch = 1;
 				myDistanceSwitch = 0;
 				myMouseSwitch.enabled = false;
-				var xPoliceStationConvo = (xPoliceStationConvo)gameObject.GetComponent("xPoliceStationConvo");
-				xPoliceStationConvo.enabled = false;
+				xPoliceStationConvo myScript = (xPoliceStationConvo)gameObject.GetComponent("xPoliceStationConvo");
+				myScript.enabled = false;
 				// Nothing in this class sets myStatusSwitch, so replacement depends only on the
 				// value assigned in the editor.
 				if (myStatusSwitch == 1)

@@ -57,9 +57,9 @@ public class xRyuchiBrain : MonoBehaviour
 	public void Update()
 	{
 		myPlayer = GameObject.FindWithTag("Player");
-		var num = Vector3.Distance(transform.position, myPlayer.transform.position);
+		float distance = Vector3.Distance(transform.position, myPlayer.transform.position);
 		myGuiBar = (GUIScriptBase)myPlayer.GetComponent("GUIScriptBase");
-		if (num < myTalkDist && myGuiBar.myTalkSwitch == 1)
+		if (distance < myTalkDist && myGuiBar.myTalkSwitch == 1)
 		{
 			Time.timeScale = 0f;
 			myDistanceSwitch = 1;
