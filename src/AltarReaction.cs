@@ -15,7 +15,7 @@ using UnityEngine;
 	
 	
 	    public void Update (){
-		GameObject player = (GameObject) GameObject.FindWithTag("Player");
+		GameObject player = GameObject.FindWithTag("Player");
 	
 	
 	    	if(player != null){

@@ -31,7 +31,7 @@ public class AttackBoxScript : MonoBehaviour {
 			// exist.
 			if(other.gameObject.tag == "Grave" || other.gameObject.tag == "Graves"){
 				
-				GameObject variableSetter = (GameObject) GameObject.FindWithTag("StartVars");
+				GameObject variableSetter = GameObject.FindWithTag("StartVars");
 				StartingVariableSet mySetGraves = (StartingVariableSet) variableSetter.GetComponent("StartingVariableSet");				
 					mySetGraves.myCounterGraves += 1;
 				
@@ -39,7 +39,7 @@ public class AttackBoxScript : MonoBehaviour {
 				
 				
 			}	
-			GameObject player = (GameObject) GameObject.FindWithTag("Player");
+			GameObject player = GameObject.FindWithTag("Player");
 		
 			AudioSource playerSound = ( AudioSource)player.gameObject.GetComponent("AudioSource"); 
 			

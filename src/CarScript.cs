@@ -53,7 +53,7 @@ public class CarScript : MonoBehaviour
 			myNewGuiStyle.normal.textColor = Color.black;
 			GUI.depth = -3;
 			// Screens narrower than 800 pixels get the small font.
-			if (!(Screen.width < 800))
+			if (Screen.width >= 800)
 			{
 				myNewGuiStyle.font = myFontReg;
 			}

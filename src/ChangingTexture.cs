@@ -47,7 +47,7 @@ public class ChangingTexture : MonoBehaviour {
 
 		// Crawl sprites and crawl speed apply when hunger is at or below 60, or when depression is
 		// not above 20; only both conditions failing restores normal walking.
-		if (myHungerS.myHungerGauge <= 60 || !(myDepressionS.myDepression > 20))
+		if (myHungerS.myHungerGauge <= 60 || myDepressionS.myDepression <= 20)
 		{
 			
 		WalkText = myWalkCrawlText;

@@ -25,7 +25,7 @@ public class CustomMouse : MonoBehaviour {
 			Vector3 mousePos = Input.mousePosition;
 			// GUI space has y growing downward, so the mouse y is flipped against screen height;
 			// the -2 and -3 shift the image so its tip sits on the pointer.
-			Rect pos = new Rect(mousePos.x - 2, Screen.height - mousePos.y-3, (float)cursorImage.width, (float)cursorImage.height);
+			Rect pos = new Rect(mousePos.x - 2, Screen.height - mousePos.y-3, cursorImage.width, cursorImage.height);
 			GUI.Label(pos, cursorImage);
 			
 			

@@ -52,9 +52,8 @@ public class FlyTowardsPlayer : MonoBehaviour
 			
 				// LookAt keeps pitch, so the move also closes height. Zeroing z drops roll.
 				transform.LookAt(player.transform);
-				float newRotationZ = 0; 
 				Quaternion newRotation = transform.rotation;
-				newRotation.z = newRotationZ;
+				newRotation.z = 0;
 				transform.rotation = newRotation;	
 				
 				

@@ -60,9 +60,9 @@ public class SaveMenu : MonoBehaviour {
 					PlayerPrefs.SetInt("MeatCount1", scriptGUI.myMeatCount);
 					PlayerPrefs.SetInt("CorruptCount1", scriptGUI.myCorruption);
 					PlayerPrefs.SetInt ("Hunger1", (int)scriptHunger.myHungerGauge);
-					PlayerPrefs.SetInt ("Depression1", (int)scriptDepression.myDepression);
-					PlayerPrefs.SetInt ("EatCount1", (int)VarSet.myCounterEat);
-					PlayerPrefs.SetInt ("GraveCount1", (int)VarSet.myCounterGraves);
+					PlayerPrefs.SetInt ("Depression1", scriptDepression.myDepression);
+					PlayerPrefs.SetInt ("EatCount1", VarSet.myCounterEat);
+					PlayerPrefs.SetInt ("GraveCount1", VarSet.myCounterGraves);
 				
 					// Closing the menu and setting timeScale back to 1 resumes play after a pause;
 					// the same four steps repeat after each slot.
@@ -82,9 +82,9 @@ public class SaveMenu : MonoBehaviour {
 					PlayerPrefs.SetInt ("MeatCount2", scriptGUI.myMeatCount);
 					PlayerPrefs.SetInt ("CorruptCount2", scriptGUI.myCorruption);
 					PlayerPrefs.SetInt ("Hunger2", (int)scriptHunger.myHungerGauge);
-					PlayerPrefs.SetInt ("Depression2", (int)scriptDepression.myDepression);
-					PlayerPrefs.SetInt ("EatCount2", (int)VarSet.myCounterEat);
-					PlayerPrefs.SetInt ("GraveCount2", (int)VarSet.myCounterGraves);
+					PlayerPrefs.SetInt ("Depression2", scriptDepression.myDepression);
+					PlayerPrefs.SetInt ("EatCount2", VarSet.myCounterEat);
+					PlayerPrefs.SetInt ("GraveCount2", VarSet.myCounterGraves);
 					
 					myMenuScreen = (MenuScreen)gameObject.GetComponent ("MenuScreen");
 					myMenuScreen.myMenuOn = 0;
@@ -102,9 +102,9 @@ public class SaveMenu : MonoBehaviour {
 					PlayerPrefs.SetInt("MeatCount3", scriptGUI.myMeatCount);
 					PlayerPrefs.SetInt("CorruptCount3", scriptGUI.myCorruption);
 					PlayerPrefs.SetInt ("Hunger3", (int)scriptHunger.myHungerGauge);
-					PlayerPrefs.SetInt ("Depression3", (int)scriptDepression.myDepression);
-					PlayerPrefs.SetInt ("EatCount3", (int)VarSet.myCounterEat);
-					PlayerPrefs.SetInt ("GraveCount3", (int)VarSet.myCounterGraves);
+					PlayerPrefs.SetInt ("Depression3", scriptDepression.myDepression);
+					PlayerPrefs.SetInt ("EatCount3", VarSet.myCounterEat);
+					PlayerPrefs.SetInt ("GraveCount3", VarSet.myCounterGraves);
 				
 					myMenuScreen = (MenuScreen)gameObject.GetComponent("MenuScreen");
 					myMenuScreen.myMenuOn = 0;

@@ -27,7 +27,7 @@ public class SpawnEveryX : MonoBehaviour
 		if(myTimer >= myLimit) {
 			// Spawning continues while myAmount <= myMaxAmount, so the total is myMaxAmount + 1
 			// (10000 by default).
-			if(!(myAmount > myMaxAmount)) {
+			if(myAmount <= myMaxAmount) {
 				GameObject myNewEnemy = (GameObject)Instantiate(myEnemy, transform.position, Quaternion.identity);
 					myAmount += 1;
 					myTimer = 0;
