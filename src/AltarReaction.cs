@@ -38,13 +38,13 @@ using UnityEngine;
 							
 							myRenderer.enabled = true;
 
-							GUICounter mySetHitPoints = (GUICounter) player.gameObject.GetComponent(typeof(GUICounter));
+							GUICounter myCorruptMod = (GUICounter) player.gameObject.GetComponent(typeof(GUICounter));
 							HungerScript myHungerMod = (HungerScript) player.gameObject.GetComponent(typeof(HungerScript));
 							DepressionSystem myDepressMod = (DepressionSystem) player.gameObject.GetComponent(typeof(DepressionSystem));
 							HitPoints myLife = (HitPoints) player.gameObject.GetComponent(typeof(HitPoints));
 							// Each completed prayer here raises corruption by 10, e.g. from 20 to
 							// 30.
-							mySetHitPoints.myCorruption += 10;
+							myCorruptMod.myCorruption += 10;
 							// The first spawn point always gets a prize; myItemNo of 2 adds point
 							// 2, 3 adds points 2 and 3, any other value gives one prize.
 							Instantiate(myPrize, mySpawnPoint1.transform.position, Quaternion.identity);

@@ -75,8 +75,8 @@ public class ChangingTexture : MonoBehaviour {
 		
 		if (Input.GetButtonDown("Jump") && myAttackCount == 0)
 		{
-			AudioSource PlayerTag2 = (AudioSource)PlayerTag.gameObject.GetComponent("AudioSource");
-			PlayerTag2.PlayOneShot(myKillSound,1.5F);
+			AudioSource playerSound = (AudioSource)PlayerTag.gameObject.GetComponent("AudioSource");
+			playerSound.PlayOneShot(myKillSound,1.5F);
 			renderer.material.mainTexture=AttackText;
 			myAttackCount = 1;
 			

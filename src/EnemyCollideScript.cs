@@ -44,11 +44,11 @@ public class EnemyCollideScript : MonoBehaviour
 				if(myEnemyAttackAnimation != null)
 				myEnemyRenderer.renderer.material.mainTexture = myEnemyAttackAnimation;
 				
-				HitPoints myStager = (HitPoints)other.gameObject.GetComponent("HitPoints");
+				HitPoints myHitPoints = (HitPoints)other.gameObject.GetComponent("HitPoints");
 				
 				other.audio.PlayOneShot(myHurtSound);
 			
-			    myStager.myHitpoints = myStager.myHitpoints - 1;
+			    myHitPoints.myHitpoints = myHitPoints.myHitpoints - 1;
 		
 			    myTimer = 1;
 			}

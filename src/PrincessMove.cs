@@ -23,19 +23,19 @@ public class PrincessMove : MonoBehaviour {
 		 // Follows the player but halts within myMaxDistance (7 units), so it never crowds the
 		 // player.
 		 CharacterController controller = (CharacterController) GetComponent( typeof(CharacterController) );
-		 GameObject target4 = GameObject.FindWithTag("Player");
-		 if(target4 != null)
+		 GameObject player = GameObject.FindWithTag("Player");
+		 if(player != null)
 		 	{
-		 	float dist4 = Vector3.Distance(this.transform.position, target4.transform.position);
+		 	float distance = Vector3.Distance(this.transform.position, player.transform.position);
 			// These values are fetched but unused; a missing StartVars object or component still
 			// throws here.
 			GameObject myStartVars = GameObject.FindWithTag("StartVars");
 			SigilMasterList mySigilVars = (SigilMasterList)myStartVars.GetComponent("SigilMasterList");	
 		 	
-		 	if (dist4 > myMaxDistance)
+		 	if (distance > myMaxDistance)
 				{
 					//Face The Amorphous Shape Towards The Agent
-					transform.LookAt(target4.transform);
+					transform.LookAt(player.transform);
 
 					//Rotateon the Z Axis by 0
 					Quaternion myRotation = transform.rotation;

@@ -304,8 +304,8 @@ public class ConversationScreen : MonoBehaviour {
 	Destroy(gameObject);
 	}
 	if(myMushroomSwitch == 1){
-    MushroomScript myScript1 = (MushroomScript)myPlayer.GetComponent(typeof(MushroomScript));
-    myScript1.enabled = true;
+    MushroomScript myMushroom = (MushroomScript)myPlayer.GetComponent(typeof(MushroomScript));
+    myMushroom.enabled = true;
     myMushroomSwitch = 0;
     }
     if(mySuddenDeath == 2)

@@ -27,7 +27,7 @@ public class TalkboxReact : MonoBehaviour
 		// this check.
 		if (myHero != null)
 		{
-			GUIScriptBase myRefSigilTest = myHero.GetComponent("GUIScriptBase") as GUIScriptBase;
+			GUIScriptBase myMessageScript = myHero.GetComponent("GUIScriptBase") as GUIScriptBase;
 			float distanceTest=Vector3.Distance(transform.position, myHero.transform.position);
 		
 			if (distanceTest < myDistanceAffect)
@@ -47,7 +47,7 @@ public class TalkboxReact : MonoBehaviour
 					myRefNewSlot.myTestSwitch=1;
 				}
 				if (myTextSwitch==1)
-					myRefSigilTest.myText=myTextDescription;
+					myMessageScript.myText=myTextDescription;
 			}			
 		}
 	}

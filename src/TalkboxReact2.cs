@@ -21,7 +21,7 @@ public class TalkboxReact2 : MonoBehaviour
 			SigilMasterList myRefNewSlot = myWindowKeep.GetComponent("SigilMasterList") as SigilMasterList;
 		
 			GameObject myHero = GameObject.FindWithTag ("Player");
-			GUIScriptBase myRefSigilTest = myHero.GetComponent("GUIScriptBase") as GUIScriptBase;
+			GUIScriptBase myMessageScript = myHero.GetComponent("GUIScriptBase") as GUIScriptBase;
 			if (myGlyphSwitch==1)
 			{
 				myRefNewSlot.myDescriptionSigils[0]=mySigil1;
@@ -37,7 +37,7 @@ public class TalkboxReact2 : MonoBehaviour
 				myRefNewSlot.myTestSwitch=1;
 			}
 			if (myTextSwitch==1)
-				myRefSigilTest.myText=myTextDescription;
+				myMessageScript.myText=myTextDescription;
 		}		
 	}
 }
