@@ -36,8 +36,6 @@ public class ChangingTexture : MonoBehaviour {
 	public int myCrawlSpeed = 6;
 	
 	public void  Update (){
-		bool myOne = true;
-	
 		GameObject PlayerTag = GameObject.FindWithTag ("Player");
 		SleepScript mySleep = (SleepScript)PlayerTag.gameObject.GetComponent("SleepScript");
 		PrayScript myPray = (PrayScript)PlayerTag.gameObject.GetComponent("PrayScript");
@@ -69,7 +67,7 @@ public class ChangingTexture : MonoBehaviour {
 		
 		// Sleep overrides every other image, and skips attack, movement and the prayer check
 		// entirely while asleep.
-		if (mySleep.enabled == myOne)
+		if (mySleep.enabled)
 		renderer.material.mainTexture=mySleepText;
 		else {
 		

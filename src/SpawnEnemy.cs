@@ -22,7 +22,7 @@ public class SpawnEnemy : MonoBehaviour
 			// The range is inclusive: at exactly myDist the enemy spawns.
 			if(distance <= myDist){
 
-				GameObject myNewEnemy = (GameObject)Object.Instantiate(myEnemy, transform.position, Quaternion.identity);
+				Object.Instantiate(myEnemy, transform.position, Quaternion.identity);
 				
 				// The spawner removes itself, so each spawner produces exactly one enemy.
 				Object.Destroy(gameObject);
