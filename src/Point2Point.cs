@@ -70,14 +70,15 @@ public class Point2Point : MonoBehaviour {
 				myNextPoint = myPointArray[1];
 			
 			
-			// Advances within 4 units of the current target until myCounter reaches myPointNo;
-			// within 4 units of that last point it stops, or starts over at 1 when looping.
+			// Advances within 4 units of the current target until myCounter reaches myPointNo,
+			// then stops unless looping.
 			if(dist <= 4 && myCounter < myPointNo)
 				{
 				myCounter = myCounter + 1;
 				myNextPoint = myPointArray[myCounter];
 				}
-			else if(myLoop == 1 && dist <= 4)
+				
+			if(myLoop == 1)
 				if(myCounter >= myPointNo)
 					{
 					myCounter = 1;

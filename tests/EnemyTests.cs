@@ -155,17 +155,18 @@ public class EnemyTests : Game
 		w.myPointNo = 3;
 		w.myLoop = 1;
 		int reached = 0;
+		float closestToLast = 100;
 		for (int i = 0; i < 300; i++)
 		{
 			Host.Step(1);
 			if (reached == 0 && w.myCounter == 2)
 				reached = 1;
-			if (reached == 1 && w.myCounter == 3)
+			if (reached == 1 && w.myCounter == 1)
 				reached = 2;
-			if (reached == 2 && w.myCounter == 1)
-				reached = 3;
+			closestToLast = System.Math.Min(closestToLast, Vector3.Distance(racer.transform.position, w.myPointArray[3].transform.position));
 		}
-		Assert.Equal(3, reached);
+		Assert.Equal(2, reached);
+		Assert.True(closestToLast > 5);
 		Assert.True(Vector3.Distance(racer.transform.position, w.myPointArray[1].transform.position) < 12);
 		w.myLoop = 0;
 		Host.Step(300);
@@ -189,11 +190,17 @@ public class EnemyTests : Game
 		racer.AddComponent<CharacterController>();
 		Point2Point route = racer.AddComponent<Point2Point>();
 		route.myPointArray = new GameObject[8];
+		route.myLoop = 1;
 		SpawnEveryX x = Host.Make("Start").AddComponent<SpawnEveryX>();
 		x.myEnemy = racer;
 		x.myMaxAmount = 1;
 		x.myWaypoint1 = Host.Make("W1", "Untagged", 0, 0, 20);
 		x.myWaypoint2 = Host.Make("W2", "Untagged", 0, 0, 30);
+		x.myWaypoint3 = Host.Make("W3", "Untagged", 10, 0, 30);
+		x.myWaypoint4 = Host.Make("W4", "Untagged", 20, 0, 30);
+		x.myWaypoint5 = Host.Make("W5", "Untagged", 20, 0, 20);
+		x.myWaypoint6 = Host.Make("W6", "Untagged", 20, 0, 10);
+		x.myWaypoint7 = Host.Make("W7", "Untagged", 10, 0, 10);
 		Host.Step(199);
 		Assert.Equal(0, Count("Racer"));
 		Host.Step(2);
@@ -203,9 +210,17 @@ public class EnemyTests : Game
 		Point2Point first = Get<Point2Point>(GameObject.FindWithTag("Racer"));
 		Assert.Same(x.myWaypoint1, first.myPointArray[0]);
 		Assert.Equal(7, first.myPointNo);
-		Host.Step(600);
+		int reached = 0;
+		for (int i = 0; i < 1500; i++)
+		{
+			Host.Step(1);
+			if (reached == 0 && first.myNextPoint == x.myWaypoint7)
+				reached = 1;
+			if (reached == 1 && first.myNextPoint == x.myWaypoint2)
+				reached = 2;
+		}
 		Assert.Equal(2, Count("Racer"));
-		Assert.True(first.transform.position.z > 10);
+		Assert.Equal(2, reached);
 
 		GameObject mother = Host.Make("Mother", "Untagged", 0, 0, 10);
 		mother.AddComponent<MeshRenderer>();
